@@ -48,6 +48,7 @@ public class Object
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var clone = new GameObject(original.name) { tag = original.tag };
+        // Fields are copied as they are, also those that point at the original's own components.
         original.components.ForEach(c => clone.Attach((Component)c.MemberwiseClone()));
         (clone.transform.position, clone.transform.rotation) = (position, rotation);
         clone.SendMessage("Awake");
