@@ -24,7 +24,7 @@ public class Enemy : MonoBehaviour
     {
         // Normalized so the pull stays the same at any distance.
         Vector3 lookDirection = (playerRef.transform.position - transform.position).normalized;
-        enemyRB.AddForce(lookDirection * speed);
+        enemyRB.AddForce(lookDirection * (speed * Time.deltaTime / Time.fixedDeltaTime));
 
 
         // Fallen enemies are removed so the spawner's enemy count can reach zero.

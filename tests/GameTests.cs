@@ -60,8 +60,10 @@ public class GameTests
         var enemy = Tagged("Enemy").Single().transform;
         Assert.True(enemy.GetComponent<Enemy>().boom.isPlaying);
         enemy.position = body.position + new Vector3(0, 0, 5);
-        Play.Step("x10");
-        Assert.True(enemy.GetComponent<Rigidbody>().velocity.z < 0);
+        // A pull of 10 for 0.2 s, in 0.01 s frames.
+        Time.deltaTime = 0.01f;
+        Play.Step("x20");
+        Assert.InRange(enemy.GetComponent<Rigidbody>().velocity.z, -2.2f, -1.6f);
         Near((body.position - enemy.position).normalized, Facing(enemy));
 
         // In, out, in on the side away from the sword, then onto the sword.

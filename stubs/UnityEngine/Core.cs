@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations in degrees, objects, components, transforms, physics, particles.
+// Stand-in for the Unity engine: vectors, objects, components, physics.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -18,7 +18,7 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 operator -(Vector3 a, Vector3 b) => (N.Vector3)a - (N.Vector3)b;
     public static Vector3 operator *(Vector3 a, float f) => (N.Vector3)a * f;
 
-    // Turns a toward b by t of the angle between them; the length goes from |a| to |b|.
+    // Turns a toward b by t of the angle; the length goes from |a| to |b|.
     public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
     {
         N.Vector3 axis = N.Vector3.Cross(a, b);
@@ -39,7 +39,6 @@ public record struct Quaternion(N.Quaternion q)
     public static Vector3 operator *(Quaternion a, Vector3 v) => N.Vector3.Transform(v, a.q);
     public static Quaternion Inverse(Quaternion a) => new(N.Quaternion.Inverse(a.q));
     public static Quaternion AngleAxis(float angle, Vector3 axis) => new(N.Quaternion.CreateFromAxisAngle(axis.normalized, angle * Rad));
-    // Turns about z, then x, then y.
     public static Quaternion Euler(Vector3 e) => new(N.Quaternion.CreateFromYawPitchRoll(e.y * Rad, e.x * Rad, e.z * Rad));
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the scene and its frames, input, time, randomness and quitting.
+// Stand-in for the Unity engine: frames, input, time, randomness, quitting.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.SceneManagement;
@@ -8,6 +8,7 @@ public static class Engine
 {
     public static readonly List<GameObject> scene = new();
     static HashSet<(Collider, Collider)> touching = new();
+    static float physicsTime;
 
     public static void Frame()
     {
@@ -17,7 +18,9 @@ public static class Engine
             fresh.started = true;
             fresh.Send("Start");
         }
-        foreach (var r in Object.FindObjectsOfType<Rigidbody>()) r.Step(Time.deltaTime);
+        // Physics moves in fixed steps.
+        for (physicsTime += Time.deltaTime; physicsTime >= Time.fixedDeltaTime; physicsTime -= Time.fixedDeltaTime)
+            foreach (var r in Object.FindObjectsOfType<Rigidbody>()) r.Step(Time.fixedDeltaTime);
         var c = Object.FindObjectsOfType<Collider>();
         var now = (from a in c from b in c where a != b && a.Touches(b) select (a, b)).ToHashSet();
         foreach (var (a, b) in now.Except(touching)) a.gameObject.SendMessage("OnTriggerEnter", b);
@@ -29,7 +32,7 @@ public static class Engine
         Input.EndFrame();
     }
 
-    // Drops all that DontDestroyOnLoad did not keep, builds the scene and wakes its objects.
+    // Keeps what DontDestroyOnLoad kept, builds the scene and wakes its objects.
     public static void Load(int index)
     {
         SceneManager.pending = null;
@@ -57,7 +60,7 @@ public static class Input
 
 public enum KeyCode { E }
 
-public static class Time { public static float deltaTime; }
+public static class Time { public static float deltaTime, fixedDeltaTime = 0.02f; }
 
 public static class Random
 {

@@ -3,7 +3,7 @@ namespace UnityEngine.UI { public class Text : Component { public string text; }
 
 namespace UnityEngine.SceneManagement
 {
-    // The scenes by build index, from the start; a load takes effect at the end of the frame.
+    // Scenes by build index, set by the start; a load waits for the frame's end.
     public static class SceneManager
     {
         public static System.Action[] scenes;
