@@ -2,6 +2,8 @@ using UnityEngine;
 
 public class DontDestroy : MonoBehaviour
 {
+    public static DontDestroy Instance;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -17,6 +19,8 @@ public class DontDestroy : MonoBehaviour
     private void Awake()
     {
         // Keeps this object alive across scene reloads, including the restart on death.
+        if (Instance != null) { Destroy(gameObject); return; }
+        Instance = this;
         DontDestroyOnLoad(gameObject);
     }
 }

@@ -11,7 +11,7 @@ public class GameTests
     public GameTests()
     {
         Engine.scene.Clear();
-        Score.Instance = null;
+        (Score.Instance, DontDestroy.Instance) = (null, null);
         Application.isPlaying = true;
         Play.Start();
         player = Get<PlayerController>("Player");

@@ -47,7 +47,7 @@ public class Object
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var clone = new GameObject(original.name) { tag = original.tag };
-        // Fields are copied as they are, also those that point at the original's own components.
+        // Fields are copied as they are, references too.
         original.components.ForEach(c => clone.Attach((Component)c.MemberwiseClone()));
         (clone.transform.position, clone.transform.rotation) = (position, rotation);
         clone.SendMessage("Awake");
@@ -60,7 +60,6 @@ public class Object
     public static T[] FindObjectsOfType<T>() => Engine.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToArray();
 }
 
-// A new object is in the scene.
 public class GameObject : Object
 {
     public string name, tag;

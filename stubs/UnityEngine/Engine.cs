@@ -18,7 +18,6 @@ public static class Engine
             fresh.started = true;
             fresh.Send("Start");
         }
-        // Physics moves in fixed steps.
         for (physicsTime += Time.deltaTime; physicsTime >= Time.fixedDeltaTime; physicsTime -= Time.fixedDeltaTime)
             foreach (var r in Object.FindObjectsOfType<Rigidbody>()) r.Step(Time.fixedDeltaTime);
         var c = Object.FindObjectsOfType<Collider>();
@@ -44,7 +43,7 @@ public static class Engine
     }
 }
 
-// The start sets the keys held ("w", "escape", "mouse 0"); the axes follow w/s and d/a.
+// The start sets the keys held; the axes follow w/s and d/a.
 public static class Input
 {
     public static readonly HashSet<string> held = new();
