@@ -57,8 +57,6 @@ public class EnemySpawner : MonoBehaviour
         float xRange = Random.Range(-18, 18);
         float zRange = Random.Range(-18, 18);
 
-        Vector3 randomPos = new Vector3(xRange, 0f, zRange);
-
-        return randomPos;
+        return new Vector3(xRange, 0f, zRange);
     }
 }

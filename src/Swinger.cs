@@ -13,7 +13,6 @@ public class Swinger : MonoBehaviour
     void Start()
     {
         playerRef = GameObject.Find("Player");
-        PlayerController playerScript = playerRef.GetComponent<PlayerController>();
     }
 
     // Update is called once per frame
