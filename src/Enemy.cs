@@ -45,7 +45,7 @@ public class Enemy : MonoBehaviour
         else if (other.gameObject.CompareTag("Player"))
         {
             // One health lost per trigger entry, not per frame of contact.
-            playerRef.GetComponent<PlayerController>().healt--;
+            playerRef.GetComponent<PlayerController>().health--;
         
         }
     }

@@ -14,7 +14,7 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         // Restarts only below zero, so the player survives at exactly 0 health; scene 0 reloads.
-        if (GameObject.Find("Player").GetComponent<PlayerController>().healt < 0)
+        if (GameObject.Find("Player").GetComponent<PlayerController>().health < 0)
         {
 
             isGameActive = false;

@@ -17,7 +17,7 @@ public class PlayerController : MonoBehaviour
 
     public Text KillText;
 
-    public int healt = 10;
+    public int health = 10;
 
     public int kills;
 
@@ -41,9 +41,9 @@ public class PlayerController : MonoBehaviour
         transform.Rotate(Vector3.up * Time.deltaTime * turnSpeed * horizontalInput);
 
 
-        // HP and kill text refresh every frame, so other scripts can change healt and kills
+        // HP and kill text refresh every frame, so other scripts can change health and kills
         // directly.
-        CounterText.text = "HP : " + healt;
+        CounterText.text = "HP : " + health;
         KillText.text = "Kills : " + kills;
     }
 
@@ -53,7 +53,7 @@ public class PlayerController : MonoBehaviour
         if (other.gameObject.CompareTag("Good"))
         {
             Destroy(other.gameObject);
-            healt++;
+            health++;
         }
     }
 

@@ -18,7 +18,7 @@ public class Score : MonoBehaviour
     void Update()
     {
         // Score is (health + kills) times wave; for example, 8 health, 5 kills and wave 3 give 39.
-        score.text = "Score : " + ((GameObject.Find("Player").GetComponent<PlayerController>().healt +
+        score.text = "Score : " + ((GameObject.Find("Player").GetComponent<PlayerController>().health +
             GameObject.Find("Player").GetComponent<PlayerController>().kills) * 
             GameObject.Find("EnemySpawner").GetComponent<EnemySpawner>().waveNumber).ToString();
         

@@ -72,7 +72,7 @@ public class GameTests
             enemy.position = sword.position + (sword.position - body.position) * side;
             Play.Step("x2");
         }
-        Assert.Equal(8, player.healt);
+        Assert.Equal(8, player.health);
         Assert.DoesNotContain(enemy.gameObject, Engine.scene);
         Assert.Equal(1, player.kills);
 
@@ -96,23 +96,23 @@ public class GameTests
     public void DeathBelowZeroHpReloadsTheScene()
     {
         var manager = Get<GameManager>("GameManager");
-        player.healt = 0;
+        player.health = 0;
         Play.Step("");
         Assert.True(manager.isGameActive);
-        player.healt = -1;
+        player.health = -1;
         Play.Step("");
         Assert.False(manager.isGameActive);
-        Assert.Equal((10, 1), (Get<PlayerController>("Player").healt, Get<EnemySpawner>("EnemySpawner").waveNumber));
+        Assert.Equal((10, 1), (Get<PlayerController>("Player").health, Get<EnemySpawner>("EnemySpawner").waveNumber));
     }
 
     [Fact]
     public void ScoreIsHpPlusKillsTimesWaveAndOutlivesAReload()
     {
-        (player.healt, player.kills, Get<EnemySpawner>("EnemySpawner").waveNumber) = (8, 5, 3);
+        (player.health, player.kills, Get<EnemySpawner>("EnemySpawner").waveNumber) = (8, 5, 3);
         Play.Step("");
         Assert.Equal("Score : 39", Score.Instance.score.text);
         GameObject score = Score.Instance.gameObject, exit = GameObject.Find("ExitGame");
-        player.healt = -1;
+        player.health = -1;
         Play.Step("");
         Assert.Same(score, Engine.scene.Single(g => g.name == "Score"));
         Assert.Contains(exit, Engine.scene);
