@@ -24,17 +24,17 @@ public class Swinger : MonoBehaviour
         }
         if (Input.GetMouseButton(1))
         {
-            LeftRight();
+            SwingLeft();
         }
     }
     private void SwingRight()
     {
         // While the button is held, each frame moves a tenth of the remaining way toward the
-        // right-side point; LeftRight mirrors this.
+        // right-side point; SwingLeft mirrors this.
         transform.localPosition = Vector3.Slerp(gameObject.transform.localPosition, new Vector3(0.7f, 0, 0.1f), 0.1f);
     }
 
-    private void LeftRight()
+    private void SwingLeft()
     {
         transform.localPosition = Vector3.Slerp(gameObject.transform.localPosition, new Vector3(-0.7f, 0, 0.1f), 0.1f);
 
