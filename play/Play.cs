@@ -33,7 +33,7 @@ public static class Play
         (sword.transform.parent, sword.transform.localPosition) = (player.transform, new Vector3(1, 0, 0));
         sword.AddComponent<Collider>();
         sword.AddComponent<Swinger>();
-        sword.AddComponent<SwordSwing>().objectToRotateAroundS = player.transform;
+        sword.AddComponent<SwordSwing>().objectToRotateAround = player.transform;
         sword.AddComponent<Count>().CounterText = kills;
 
         // Prefabs stay out of the scene.

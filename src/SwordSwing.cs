@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SwordSwing : MonoBehaviour
 {
-    public Transform objectToRotateAroundS;
+    public Transform objectToRotateAround;
    
 
     // Start is called before the first frame update
@@ -23,7 +23,7 @@ public class SwordSwing : MonoBehaviour
     void RotateAroundObject()
     {
         // Orbits the pivot at 90 degrees per second, a full circle every four seconds.
-        transform.RotateAround(objectToRotateAroundS.position,Vector3.up , 90f * Time.deltaTime);
+        transform.RotateAround(objectToRotateAround.position,Vector3.up , 90f * Time.deltaTime);
 
     }
 
